@@ -1233,11 +1233,11 @@ namespace RuntimeXNA.Extensions
 				// The parameter is in degrees and is converted to radians for Cos and Sin.
 				double angle=act.getParamExpression(rh, 0)*ToRadians;
 				int dist=act.getParamExpression(rh, 1);
-				// Adding 0.5 and then casting truncates toward zero, so this rounds only for
-				// positive results. For example, 2.6 becomes 3, but -2.7 + 0.5 = -2.2 becomes -2.
-				// At an angle of 90 and distance 10, the result is x = 0 and y = 10.
-				int x=(int)((double)dist*System.Math.Cos(angle)+0.5);
-				int y=(int)((double)dist*System.Math.Sin(angle)+0.5);
+				// Adding 0.5 and taking the floor rounds to the nearest, negative results too. For
+				// example, 2.6 becomes 3 and -2.7 becomes -3. At an angle of 90 and distance 10,
+				// the result is x = 0 and y = 10; at 180, x = -10 and y = 0.
+				int x=(int)System.Math.Floor((double)dist*System.Math.Cos(angle)+0.5);
+				int y=(int)System.Math.Floor((double)dist*System.Math.Sin(angle)+0.5);
 				ho.callMovement(pHo, SET_Projectile_AddDistX, x);
 				ho.callMovement(pHo, SET_Projectile_AddDistY, y);
 			}
@@ -1257,8 +1257,8 @@ namespace RuntimeXNA.Extensions
 				// is a counterclockwise angle with 0 pointing right. From (0,0) to (0,-10),
 				// Atan2(10, 0) gives π/2, which is 90 degrees, pointing up.
 				double angle=System.Math.Atan2(myY-Y, X-myX);
-				int x=(int)((double)dist*System.Math.Cos(angle)+0.5);
-				int y=(int)((double)dist*System.Math.Sin(angle)+0.5);
+				int x=(int)System.Math.Floor((double)dist*System.Math.Cos(angle)+0.5);
+				int y=(int)System.Math.Floor((double)dist*System.Math.Sin(angle)+0.5);
 				ho.callMovement(pHo, SET_Projectile_AddDistX, x);
 				ho.callMovement(pHo, SET_Projectile_AddDistY, y);
 			}
@@ -1279,8 +1279,8 @@ namespace RuntimeXNA.Extensions
 				double Y=(double)pObject.hoY;
 				int dist=act.getParamExpression(rh, 1);
 				double angle=System.Math.Atan2(myY-Y, X-myX);
-				int x=(int)((double)dist*System.Math.Cos(angle)+0.5);
-				int y=(int)((double)dist*System.Math.Sin(angle)+0.5);
+				int x=(int)System.Math.Floor((double)dist*System.Math.Cos(angle)+0.5);
+				int y=(int)System.Math.Floor((double)dist*System.Math.Sin(angle)+0.5);
 				ho.callMovement(pHo, SET_Projectile_AddDistX, x);
 				ho.callMovement(pHo, SET_Projectile_AddDistY, y);
 			}
@@ -1306,11 +1306,10 @@ namespace RuntimeXNA.Extensions
 				double X=(double)act.getParamExpDouble(rh, 0);
 				double Y=(double)act.getParamExpDouble(rh, 1);
 				double angle=System.Math.Atan2(myY-Y, X-myX);
-				// 6.283185 is approximately 2π. It moves Atan2's range of (-π, π] into about [0,
-				// 2π), so the direction is not negative. For example, -π/2 becomes about 4.712,
-				// which gives 270 after conversion.
+				// Adding 2π moves Atan2's range of (-π, π] into [0, 2π), so the direction is not
+				// negative. For example, -π/2 becomes 3π/2, which gives 270 after conversion.
 				if(angle<0)
-					angle+=6.283185;
+					angle+=2*System.Math.PI;
 				angle*=ToDegrees;
 				// The cast truncates. 89.9 degrees is sent as 89.
 				ho.callMovement(pHo, SET_Projectile_Dir, (int)angle);
@@ -1329,7 +1328,7 @@ namespace RuntimeXNA.Extensions
 				double Y=(double)pObject.hoY;
 				double angle=System.Math.Atan2(myY-Y, X-myX);
 				if(angle<0)
-					angle+=6.283185;
+					angle+=2*System.Math.PI;
 				angle*=ToDegrees;
 				ho.callMovement(pHo, SET_Projectile_Dir, (int)angle);
 			}
@@ -1488,8 +1487,8 @@ namespace RuntimeXNA.Extensions
 				// speed instead of the position.
 				double angle=act.getParamExpression(rh, 0)*ToRadians;
 				int dist=act.getParamExpression(rh, 1);
-				int x=(int)((double)dist*System.Math.Cos(angle)+0.5);
-				int y=(int)((double)dist*System.Math.Sin(angle)+0.5);
+				int x=(int)System.Math.Floor((double)dist*System.Math.Cos(angle)+0.5);
+				int y=(int)System.Math.Floor((double)dist*System.Math.Sin(angle)+0.5);
 				ho.callMovement(pHo, SET_Projectile_AddSpeedX, x);
 				ho.callMovement(pHo, SET_Projectile_AddSpeedY, y);
 			}
@@ -1506,8 +1505,8 @@ namespace RuntimeXNA.Extensions
 				double Y=(double)act.getParamExpDouble(rh, 1);
 				int dist=act.getParamExpression(rh, 2);
 				double angle=System.Math.Atan2(myY-Y, X-myX);
-				int x=(int)((double)dist*System.Math.Cos(angle)+0.5);
-				int y=(int)((double)dist*System.Math.Sin(angle)+0.5);
+				int x=(int)System.Math.Floor((double)dist*System.Math.Cos(angle)+0.5);
+				int y=(int)System.Math.Floor((double)dist*System.Math.Sin(angle)+0.5);
 				ho.callMovement(pHo, SET_Projectile_AddSpeedX, x);
 				ho.callMovement(pHo, SET_Projectile_AddSpeedY, y);
 			}
@@ -1525,8 +1524,8 @@ namespace RuntimeXNA.Extensions
 				double Y=(double)pObject.hoY;
 				int dist=act.getParamExpression(rh, 1);
 				double angle=System.Math.Atan2(myY-Y, X-myX);
-				int x=(int)((double)dist*System.Math.Cos(angle)+0.5);
-				int y=(int)((double)dist*System.Math.Sin(angle)+0.5);
+				int x=(int)System.Math.Floor((double)dist*System.Math.Cos(angle)+0.5);
+				int y=(int)System.Math.Floor((double)dist*System.Math.Sin(angle)+0.5);
 				ho.callMovement(pHo, SET_Projectile_AddSpeedX, x);
 				ho.callMovement(pHo, SET_Projectile_AddSpeedY, y);
 			}
@@ -1583,7 +1582,7 @@ namespace RuntimeXNA.Extensions
 				double Y=(double)act.getParamExpDouble(rh, 1);
 				double angle=System.Math.Atan2(myY-Y, X-myX);
 				if(angle<0)
-					angle+=6.283185;
+					angle+=2*System.Math.PI;
 				angle*=ToDegrees;
 				ho.callMovement(pHo, SET_Projectile_GravityDir, (int)angle);
 			}
@@ -1601,13 +1600,19 @@ namespace RuntimeXNA.Extensions
 				double Y=(double)pObject.hoY;
 				double angle=System.Math.Atan2(myY-Y, X-myX);
 				if(angle<0)
-					angle+=6.283185;
+					angle+=2*System.Math.PI;
 				angle*=ToDegrees;
 				ho.callMovement(pHo, SET_Projectile_GravityDir, (int)angle);
 			}
 		}
 		private void Action_SET_Projectile_BounceCoeff(CActExtension act)
 		{
+			CObject pHo = getCurrentObject(DLL_VECTOR);
+			if(pHo != null)
+			{
+				int coeff=act.getParamExpression(rh, 0);
+				ho.callMovement(pHo, SET_Projectile_BounceCoeff, coeff);
+			}
 		}
 		private void Action_SET_Projectile_ForceBounce(CActExtension act)
 		{
@@ -3038,7 +3043,7 @@ namespace RuntimeXNA.Extensions
 		}
 
 		/// <summary>
-		/// Angle from the first object to the second, in degrees in about [0, 360), with 0 pointing
+		/// Angle from the first object to the second, in degrees in [0, 360), with 0 pointing
 		/// right and Y pointing up. It returns -1 if either object is missing, and -1 lies outside
 		/// the normal range.
 		/// </summary>
@@ -3064,14 +3069,14 @@ namespace RuntimeXNA.Extensions
 			double y2=(double)pHo2.hoY;
 			double angle=System.Math.Atan2(y1-y2, x2-x1);
 			if(angle<0)
-				angle+=6.283185;
+				angle+=2*System.Math.PI;
 			angle*=ToDegrees;
 			return angle;
 		}
 
 		/// <summary>
 		/// Same convention with raw points. (0,0) to (10,0) gives 0, and (0,0) to (0,10) gives
-		/// about 270.
+		/// 270.
 		/// </summary>
 		private double Expression_AnglePoints()
 		{
@@ -3081,7 +3086,7 @@ namespace RuntimeXNA.Extensions
 			double y2=(double)ho.getExpParam().getDouble();
 			double angle=System.Math.Atan2(y1-y2, x2-x1);
 			if(angle<0)
-				angle+=6.283185;
+				angle+=2*System.Math.PI;
 			angle*=ToDegrees;
 			return angle;
 		}
