@@ -82,7 +82,7 @@ namespace MovementController.Tests
 
 		/// <summary>
 		/// Sends n actions from firstAction that take no parameter, and checks that each arrives
-		/// as code with the value i (or 0 for each, with step 1 on the code).
+		/// as (code, i), or as (code+i, 0) with codePerAction.
 		/// </summary>
 		private void choices(CObject pHo, int firstAction, int code, int n, bool codePerAction=false)
 		{
