@@ -1341,9 +1341,11 @@ namespace RuntimeXNA.Extensions
 			{
 				int dir=act.getParamExpression(rh, 0);
 				int maxTurn=act.getParamExpression(rh, 1);
-				// The C# % keeps the sign, so a negative dir or maxTurn stays negative here. For
-				// example, -30 % 360 is -30.
+				// The C# % keeps the sign, so a negative dir is shifted into [0, 360) as in the
+				// point and object versions: -30 becomes 330. A negative maxTurn stays negative.
 				double faceDir=dir%360;
+				if(faceDir<0)
+					faceDir+=360;
 				double maxTurnAngle=maxTurn%360;
 				double currentDir=(double)ho.callMovement(pHo, GET_Projectile_Dir, 0);
 				// dirDelta is the clockwise gap from the current direction down to the target, in
@@ -3094,12 +3096,13 @@ namespace RuntimeXNA.Extensions
 		/// <summary>
 		/// Maps degrees to one of 32 directions of 11.25 degrees each. Adding half a step rounds to
 		/// the nearest direction: 90 gives 95.625 / 11.25 = 8.5, which becomes 8. 355 gives 32.05,
-		/// and % 32 makes that 0. Negative angles keep their sign through % and the cast.
+		/// and % 32 makes that 0. Floor rounds negative angles the same way and they keep their
+		/// sign through %: -90 gives -8.
 		/// </summary>
 		private int Expression_Angle2Dir()
 		{
 			int angle=(int)ho.getExpParam().getInt();
-			int dir=(int)(((angle+5.625)/11.25)%32);
+			int dir=(int)(System.Math.Floor((angle+5.625)/11.25)%32);
 			return dir;
 		}
 

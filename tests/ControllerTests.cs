@@ -334,6 +334,7 @@ namespace MovementController.Tests
 		{
 			Assert.Equal(8, exp(59, 90).getInt());
 			Assert.Equal(90, exp(60, 8).getDouble());
+			Assert.Equal(-8, exp(59, -90).getInt());
 		}
 
 		[Fact]
@@ -429,6 +430,7 @@ namespace MovementController.Tests
 		[InlineData(180, 0, 5, 175)]
 		[InlineData(10, 8, 5, 8)]
 		[InlineData(350, 5, 30, 365)]
+		[InlineData(350, -20, 5, 345)]
 		public void Projectile_RotateTowards_ShorterWayAtMostTheStep(int current, int target, int step, int result)
 		{
 			CObject pHo=add(1, "clickteam-vector");
