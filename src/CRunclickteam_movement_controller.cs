@@ -1236,8 +1236,8 @@ namespace RuntimeXNA.Extensions
 				// Adding 0.5 and taking the floor rounds to the nearest, negative results too. For
 				// example, 2.6 becomes 3 and -2.7 becomes -3. At an angle of 90 and distance 10,
 				// the result is x = 0 and y = 10; at 180, x = -10 and y = 0.
-				int x=(int)System.Math.Floor((double)dist*System.Math.Cos(angle)+0.5);
-				int y=(int)System.Math.Floor((double)dist*System.Math.Sin(angle)+0.5);
+				int x=(int)System.Math.Floor(dist*System.Math.Cos(angle)+0.5);
+				int y=(int)System.Math.Floor(dist*System.Math.Sin(angle)+0.5);
 				ho.callMovement(pHo, SET_Projectile_AddDistX, x);
 				ho.callMovement(pHo, SET_Projectile_AddDistY, y);
 			}
@@ -1248,17 +1248,17 @@ namespace RuntimeXNA.Extensions
 			CObject pHo = getCurrentObject(DLL_VECTOR);
 			if(pHo != null)
 			{
-				double myX=(double)ho.callMovement(pHo, GET_Projectile_X, 0);
-				double myY=(double)ho.callMovement(pHo, GET_Projectile_Y, 0);
-				double X=(double)act.getParamExpDouble(rh, 0);
-				double Y=(double)act.getParamExpDouble(rh, 1);
+				double myX=ho.callMovement(pHo, GET_Projectile_X, 0);
+				double myY=ho.callMovement(pHo, GET_Projectile_Y, 0);
+				double X=act.getParamExpDouble(rh, 0);
+				double Y=act.getParamExpDouble(rh, 1);
 				int dist=act.getParamExpression(rh, 2);
 				// The Y difference is taken as myY - Y because screen Y grows downward. The result
 				// is a counterclockwise angle with 0 pointing right. From (0,0) to (0,-10),
 				// Atan2(10, 0) gives π/2, which is 90 degrees, pointing up.
 				double angle=System.Math.Atan2(myY-Y, X-myX);
-				int x=(int)System.Math.Floor((double)dist*System.Math.Cos(angle)+0.5);
-				int y=(int)System.Math.Floor((double)dist*System.Math.Sin(angle)+0.5);
+				int x=(int)System.Math.Floor(dist*System.Math.Cos(angle)+0.5);
+				int y=(int)System.Math.Floor(dist*System.Math.Sin(angle)+0.5);
 				ho.callMovement(pHo, SET_Projectile_AddDistX, x);
 				ho.callMovement(pHo, SET_Projectile_AddDistY, y);
 			}
@@ -1270,17 +1270,17 @@ namespace RuntimeXNA.Extensions
 			if(pHo != null)
 			{
 				CObject pObject=act.getParamObject(rh, 0);	
-				double myX=(double)ho.callMovement(pHo, GET_Projectile_X, 0);
-				double myY=(double)ho.callMovement(pHo, GET_Projectile_Y, 0);
+				double myX=ho.callMovement(pHo, GET_Projectile_X, 0);
+				double myY=ho.callMovement(pHo, GET_Projectile_Y, 0);
 				// hoX and hoY of the target are used, and the projectile's own position comes from
 				// the movement itself. The two positions may be measured from different reference
 				// points.
-				double X=(double)pObject.hoX;
-				double Y=(double)pObject.hoY;
+				double X=pObject.hoX;
+				double Y=pObject.hoY;
 				int dist=act.getParamExpression(rh, 1);
 				double angle=System.Math.Atan2(myY-Y, X-myX);
-				int x=(int)System.Math.Floor((double)dist*System.Math.Cos(angle)+0.5);
-				int y=(int)System.Math.Floor((double)dist*System.Math.Sin(angle)+0.5);
+				int x=(int)System.Math.Floor(dist*System.Math.Cos(angle)+0.5);
+				int y=(int)System.Math.Floor(dist*System.Math.Sin(angle)+0.5);
 				ho.callMovement(pHo, SET_Projectile_AddDistX, x);
 				ho.callMovement(pHo, SET_Projectile_AddDistY, y);
 			}
@@ -1301,10 +1301,10 @@ namespace RuntimeXNA.Extensions
 			CObject pHo = getCurrentObject(DLL_VECTOR);
 			if(pHo != null)
 			{
-				double myX=(double)ho.callMovement(pHo, GET_Projectile_X, 0);
-				double myY=(double)ho.callMovement(pHo, GET_Projectile_Y, 0);
-				double X=(double)act.getParamExpDouble(rh, 0);
-				double Y=(double)act.getParamExpDouble(rh, 1);
+				double myX=ho.callMovement(pHo, GET_Projectile_X, 0);
+				double myY=ho.callMovement(pHo, GET_Projectile_Y, 0);
+				double X=act.getParamExpDouble(rh, 0);
+				double Y=act.getParamExpDouble(rh, 1);
 				double angle=System.Math.Atan2(myY-Y, X-myX);
 				// Adding 2π moves Atan2's range of (-π, π] into [0, 2π), so the direction is not
 				// negative. For example, -π/2 becomes 3π/2, which gives 270 after conversion.
@@ -1322,10 +1322,10 @@ namespace RuntimeXNA.Extensions
 			if(pHo != null)
 			{
 				CObject pObject=act.getParamObject(rh, 0);	
-				double myX=(double)ho.callMovement(pHo, GET_Projectile_X, 0);
-				double myY=(double)ho.callMovement(pHo, GET_Projectile_Y, 0);
-				double X=(double)pObject.hoX;
-				double Y=(double)pObject.hoY;
+				double myX=ho.callMovement(pHo, GET_Projectile_X, 0);
+				double myY=ho.callMovement(pHo, GET_Projectile_Y, 0);
+				double X=pObject.hoX;
+				double Y=pObject.hoY;
 				double angle=System.Math.Atan2(myY-Y, X-myX);
 				if(angle<0)
 					angle+=2*System.Math.PI;
@@ -1347,7 +1347,7 @@ namespace RuntimeXNA.Extensions
 				if(faceDir<0)
 					faceDir+=360;
 				double maxTurnAngle=maxTurn%360;
-				double currentDir=(double)ho.callMovement(pHo, GET_Projectile_Dir, 0);
+				double currentDir=ho.callMovement(pHo, GET_Projectile_Dir, 0);
 				// dirDelta is the clockwise gap from the current direction down to the target, in
 				// [0, 360). turnDir is the counterclockwise gap. The shorter gap wins, and a tie
 				// turns clockwise. At most maxTurnAngle is applied per call. Example: current 350,
@@ -1381,14 +1381,14 @@ namespace RuntimeXNA.Extensions
 			CObject pHo = getCurrentObject(DLL_VECTOR);
 			if(pHo != null)
 			{
-				double X=(double)ho.callMovement(pHo, GET_Projectile_X, 0);
-				double Y=(double)ho.callMovement(pHo, GET_Projectile_Y, 0);
-				double currentDir=(double)ho.callMovement(pHo, GET_Projectile_Dir, 0);
-				double toX=(double)act.getParamExpDouble(rh, 0);
-				double toY=(double)act.getParamExpDouble(rh, 1);
+				double X=ho.callMovement(pHo, GET_Projectile_X, 0);
+				double Y=ho.callMovement(pHo, GET_Projectile_Y, 0);
+				double currentDir=ho.callMovement(pHo, GET_Projectile_Dir, 0);
+				double toX=act.getParamExpDouble(rh, 0);
+				double toY=act.getParamExpDouble(rh, 1);
 				// This action reads the maximum turn as a double, while the angle version reads an
 				// int.
-				double maxTurnAngle=(double)act.getParamExpDouble(rh, 2);
+				double maxTurnAngle=act.getParamExpDouble(rh, 2);
 				maxTurnAngle%=360;
 				// The target angle uses the same flipped-Y convention as the move actions, shifted
 				// into [0, 360) before the delta is taken.
@@ -1420,13 +1420,13 @@ namespace RuntimeXNA.Extensions
 			if(pHo != null)
 			{
 				CObject pObject=act.getParamObject(rh, 0);	
-				double X=(double)ho.callMovement(pHo, GET_Projectile_X, 0);
-				double Y=(double)ho.callMovement(pHo, GET_Projectile_Y, 0);
-				double currentDir=(double)ho.callMovement(pHo, GET_Projectile_Dir, 0);
-				double toX=(double)pObject.hoX;
-				double toY=(double)pObject.hoY;
+				double X=ho.callMovement(pHo, GET_Projectile_X, 0);
+				double Y=ho.callMovement(pHo, GET_Projectile_Y, 0);
+				double currentDir=ho.callMovement(pHo, GET_Projectile_Dir, 0);
+				double toX=pObject.hoX;
+				double toY=pObject.hoY;
 				// The turn limit is parameter 1 here because parameter 0 is the object.
-				double maxTurnAngle=(double)act.getParamExpDouble(rh, 1);
+				double maxTurnAngle=act.getParamExpDouble(rh, 1);
 				maxTurnAngle%=360;
 				double faceDir=System.Math.Atan2(Y-toY, toX-X)*ToDegrees;
 				if(faceDir<0)
@@ -1489,8 +1489,8 @@ namespace RuntimeXNA.Extensions
 				// speed instead of the position.
 				double angle=act.getParamExpression(rh, 0)*ToRadians;
 				int dist=act.getParamExpression(rh, 1);
-				int x=(int)System.Math.Floor((double)dist*System.Math.Cos(angle)+0.5);
-				int y=(int)System.Math.Floor((double)dist*System.Math.Sin(angle)+0.5);
+				int x=(int)System.Math.Floor(dist*System.Math.Cos(angle)+0.5);
+				int y=(int)System.Math.Floor(dist*System.Math.Sin(angle)+0.5);
 				ho.callMovement(pHo, SET_Projectile_AddSpeedX, x);
 				ho.callMovement(pHo, SET_Projectile_AddSpeedY, y);
 			}
@@ -1501,14 +1501,14 @@ namespace RuntimeXNA.Extensions
 			CObject pHo = getCurrentObject(DLL_VECTOR);
 			if(pHo != null)
 			{
-				double myX=(double)ho.callMovement(pHo, GET_Projectile_X, 0);
-				double myY=(double)ho.callMovement(pHo, GET_Projectile_Y, 0);
-				double X=(double)act.getParamExpDouble(rh, 0);
-				double Y=(double)act.getParamExpDouble(rh, 1);
+				double myX=ho.callMovement(pHo, GET_Projectile_X, 0);
+				double myY=ho.callMovement(pHo, GET_Projectile_Y, 0);
+				double X=act.getParamExpDouble(rh, 0);
+				double Y=act.getParamExpDouble(rh, 1);
 				int dist=act.getParamExpression(rh, 2);
 				double angle=System.Math.Atan2(myY-Y, X-myX);
-				int x=(int)System.Math.Floor((double)dist*System.Math.Cos(angle)+0.5);
-				int y=(int)System.Math.Floor((double)dist*System.Math.Sin(angle)+0.5);
+				int x=(int)System.Math.Floor(dist*System.Math.Cos(angle)+0.5);
+				int y=(int)System.Math.Floor(dist*System.Math.Sin(angle)+0.5);
 				ho.callMovement(pHo, SET_Projectile_AddSpeedX, x);
 				ho.callMovement(pHo, SET_Projectile_AddSpeedY, y);
 			}
@@ -1520,14 +1520,14 @@ namespace RuntimeXNA.Extensions
 			if(pHo != null)
 			{
 				CObject pObject=act.getParamObject(rh, 0);	
-				double myX=(double)ho.callMovement(pHo, GET_Projectile_X, 0);
-				double myY=(double)ho.callMovement(pHo, GET_Projectile_Y, 0);
-				double X=(double)pObject.hoX;
-				double Y=(double)pObject.hoY;
+				double myX=ho.callMovement(pHo, GET_Projectile_X, 0);
+				double myY=ho.callMovement(pHo, GET_Projectile_Y, 0);
+				double X=pObject.hoX;
+				double Y=pObject.hoY;
 				int dist=act.getParamExpression(rh, 1);
 				double angle=System.Math.Atan2(myY-Y, X-myX);
-				int x=(int)System.Math.Floor((double)dist*System.Math.Cos(angle)+0.5);
-				int y=(int)System.Math.Floor((double)dist*System.Math.Sin(angle)+0.5);
+				int x=(int)System.Math.Floor(dist*System.Math.Cos(angle)+0.5);
+				int y=(int)System.Math.Floor(dist*System.Math.Sin(angle)+0.5);
 				ho.callMovement(pHo, SET_Projectile_AddSpeedX, x);
 				ho.callMovement(pHo, SET_Projectile_AddSpeedY, y);
 			}
@@ -1578,10 +1578,10 @@ namespace RuntimeXNA.Extensions
 			CObject pHo = getCurrentObject(DLL_VECTOR);
 			if(pHo != null)
 			{
-				double myX=(double)ho.callMovement(pHo, GET_Projectile_X, 0);
-				double myY=(double)ho.callMovement(pHo, GET_Projectile_Y, 0);
-				double X=(double)act.getParamExpDouble(rh, 0);
-				double Y=(double)act.getParamExpDouble(rh, 1);
+				double myX=ho.callMovement(pHo, GET_Projectile_X, 0);
+				double myY=ho.callMovement(pHo, GET_Projectile_Y, 0);
+				double X=act.getParamExpDouble(rh, 0);
+				double Y=act.getParamExpDouble(rh, 1);
 				double angle=System.Math.Atan2(myY-Y, X-myX);
 				if(angle<0)
 					angle+=2*System.Math.PI;
@@ -1596,10 +1596,10 @@ namespace RuntimeXNA.Extensions
 			if(pHo != null)
 			{
 				CObject pObject=act.getParamObject(rh, 0);	
-				double myX=(double)ho.callMovement(pHo, GET_Projectile_X, 0);
-				double myY=(double)ho.callMovement(pHo, GET_Projectile_Y, 0);
-				double X=(double)pObject.hoX;
-				double Y=(double)pObject.hoY;
+				double myX=ho.callMovement(pHo, GET_Projectile_X, 0);
+				double myY=ho.callMovement(pHo, GET_Projectile_Y, 0);
+				double X=pObject.hoX;
+				double Y=pObject.hoY;
 				double angle=System.Math.Atan2(myY-Y, X-myX);
 				if(angle<0)
 					angle+=2*System.Math.PI;
@@ -2767,7 +2767,7 @@ namespace RuntimeXNA.Extensions
 			else
 				pHo=ho.getObjectFromFixed(fixedValue);
 			if(pHo!=null)
-				return (double)ho.callMovement(pHo, GET_Projectile_X, 0);
+				return ho.callMovement(pHo, GET_Projectile_X, 0);
 			return 0;
 		}
 
@@ -2780,7 +2780,7 @@ namespace RuntimeXNA.Extensions
 			else
 				pHo=ho.getObjectFromFixed(fixedValue);
 			if(pHo!=null)
-				return (double)ho.callMovement(pHo, GET_Projectile_Y, 0);
+				return ho.callMovement(pHo, GET_Projectile_Y, 0);
 			return 0;
 		}
 
@@ -2793,7 +2793,7 @@ namespace RuntimeXNA.Extensions
 			else
 				pHo=ho.getObjectFromFixed(fixedValue);
 			if(pHo!=null)
-				return (double)ho.callMovement(pHo, GET_Projectile_Dir, 0);
+				return ho.callMovement(pHo, GET_Projectile_Dir, 0);
 			return 0;
 		}
 
@@ -2806,7 +2806,7 @@ namespace RuntimeXNA.Extensions
 			else
 				pHo=ho.getObjectFromFixed(fixedValue);
 			if(pHo!=null)
-				return (double)ho.callMovement(pHo, GET_Projectile_Speed, 0);
+				return ho.callMovement(pHo, GET_Projectile_Speed, 0);
 			return 0;
 		}
 
@@ -2819,7 +2819,7 @@ namespace RuntimeXNA.Extensions
 			else
 				pHo=ho.getObjectFromFixed(fixedValue);
 			if(pHo!=null)
-				return (double)ho.callMovement(pHo, GET_Projectile_SpeedX, 0);
+				return ho.callMovement(pHo, GET_Projectile_SpeedX, 0);
 			return 0;
 		}
 		
@@ -2832,7 +2832,7 @@ namespace RuntimeXNA.Extensions
 			else
 				pHo=ho.getObjectFromFixed(fixedValue);
 			if(pHo!=null)
-				return (double)ho.callMovement(pHo, GET_Projectile_SpeedY, 0);
+				return ho.callMovement(pHo, GET_Projectile_SpeedY, 0);
 			return 0;
 		}
 
@@ -2845,7 +2845,7 @@ namespace RuntimeXNA.Extensions
 			else
 				pHo=ho.getObjectFromFixed(fixedValue);
 			if(pHo!=null)
-				return (double)ho.callMovement(pHo, GET_Projectile_MinSpeed, 0);
+				return ho.callMovement(pHo, GET_Projectile_MinSpeed, 0);
 			return 0;
 		}
 
@@ -2858,7 +2858,7 @@ namespace RuntimeXNA.Extensions
 			else
 				pHo=ho.getObjectFromFixed(fixedValue);
 			if(pHo!=null)
-				return (double)ho.callMovement(pHo, GET_Projectile_MaxSpeed, 0);
+				return ho.callMovement(pHo, GET_Projectile_MaxSpeed, 0);
 			return 0;
 		}
 
@@ -2871,7 +2871,7 @@ namespace RuntimeXNA.Extensions
 			else
 				pHo=ho.getObjectFromFixed(fixedValue);
 			if(pHo!=null)
-				return (double)ho.callMovement(pHo, GET_Projectile_Gravity, 0);
+				return ho.callMovement(pHo, GET_Projectile_Gravity, 0);
 			return 0;
 		}
 		
@@ -2884,7 +2884,7 @@ namespace RuntimeXNA.Extensions
 			else
 				pHo=ho.getObjectFromFixed(fixedValue);
 			if(pHo!=null)
-				return (double)ho.callMovement(pHo, GET_Projectile_GravityDir, 0);
+				return ho.callMovement(pHo, GET_Projectile_GravityDir, 0);
 			return 0;
 		}
 
@@ -2897,7 +2897,7 @@ namespace RuntimeXNA.Extensions
 			else
 				pHo=ho.getObjectFromFixed(fixedValue);
 			if(pHo!=null)
-				return (double)ho.callMovement(pHo, GET_Projectile_BounceCoef, 0);
+				return ho.callMovement(pHo, GET_Projectile_BounceCoef, 0);
 			return 0;
 		}
 
@@ -3025,10 +3025,10 @@ namespace RuntimeXNA.Extensions
 				pHo2=ho.getObjectFromFixed(objInfo2);
 			if(pHo1 == null || pHo2 == null)
 				return -1;
-			double x1=(double)pHo1.hoX;
-			double y1=(double)pHo1.hoY;
-			double x2=(double)pHo2.hoX;
-			double y2=(double)pHo2.hoY;
+			double x1=pHo1.hoX;
+			double y1=pHo1.hoY;
+			double x2=pHo2.hoX;
+			double y2=pHo2.hoY;
 			return System.Math.Sqrt(((x1-x2)*(x1-x2))+((y1-y2)*(y1-y2)));
 		}
 
@@ -3037,10 +3037,10 @@ namespace RuntimeXNA.Extensions
 		/// </summary>
 		private double Expression_DistPoints()
 		{
-			double x1=(double)ho.getExpParam().getDouble();
-			double y1=(double)ho.getExpParam().getDouble();
-			double x2=(double)ho.getExpParam().getDouble();
-			double y2=(double)ho.getExpParam().getDouble();
+			double x1=ho.getExpParam().getDouble();
+			double y1=ho.getExpParam().getDouble();
+			double x2=ho.getExpParam().getDouble();
+			double y2=ho.getExpParam().getDouble();
 			return System.Math.Sqrt(((x1-x2)*(x1-x2))+((y1-y2)*(y1-y2)));
 		}
 
@@ -3065,10 +3065,10 @@ namespace RuntimeXNA.Extensions
 				pHo2=ho.getObjectFromFixed(objInfo2);
 			if(pHo1 == null || pHo2 == null)
 				return -1;
-			double x1=(double)pHo1.hoX;
-			double y1=(double)pHo1.hoY;
-			double x2=(double)pHo2.hoX;
-			double y2=(double)pHo2.hoY;
+			double x1=pHo1.hoX;
+			double y1=pHo1.hoY;
+			double x2=pHo2.hoX;
+			double y2=pHo2.hoY;
 			double angle=System.Math.Atan2(y1-y2, x2-x1);
 			if(angle<0)
 				angle+=2*System.Math.PI;
@@ -3082,10 +3082,10 @@ namespace RuntimeXNA.Extensions
 		/// </summary>
 		private double Expression_AnglePoints()
 		{
-			double x1=(double)ho.getExpParam().getDouble();
-			double y1=(double)ho.getExpParam().getDouble();
-			double x2=(double)ho.getExpParam().getDouble();
-			double y2=(double)ho.getExpParam().getDouble();
+			double x1=ho.getExpParam().getDouble();
+			double y1=ho.getExpParam().getDouble();
+			double x2=ho.getExpParam().getDouble();
+			double y2=ho.getExpParam().getDouble();
 			double angle=System.Math.Atan2(y1-y2, x2-x1);
 			if(angle<0)
 				angle+=2*System.Math.PI;
@@ -3101,7 +3101,7 @@ namespace RuntimeXNA.Extensions
 		/// </summary>
 		private int Expression_Angle2Dir()
 		{
-			int angle=(int)ho.getExpParam().getInt();
+			int angle=ho.getExpParam().getInt();
 			int dir=(int)(System.Math.Floor((angle+5.625)/11.25)%32);
 			return dir;
 		}
@@ -3112,8 +3112,8 @@ namespace RuntimeXNA.Extensions
 		/// </summary>
 		private double Expression_Dir2Angle()
 		{
-			int dir=(int)ho.getExpParam().getInt();
-			double angle=(double)((dir%32)*11.25);
+			int dir=ho.getExpParam().getInt();
+			double angle=(dir%32)*11.25;
 			return angle;
 		}
 
