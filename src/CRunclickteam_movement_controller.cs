@@ -1558,8 +1558,8 @@ namespace RuntimeXNA.Extensions
 			CObject pHo = getCurrentObject(DLL_VECTOR);
 			if(pHo != null)
 			{
-				int speed=act.getParamExpression(rh, 0);
-				ho.callMovement(pHo, SET_Projectile_Gravity, speed);
+				int gravity=act.getParamExpression(rh, 0);
+				ho.callMovement(pHo, SET_Projectile_Gravity, gravity);
 			}
 		}
 		
@@ -1659,8 +1659,8 @@ namespace RuntimeXNA.Extensions
 			CObject pHo = getCurrentObject(DLL_SPACESHIP);
 			if(pHo != null)
 			{
-				int x = act.getParamExpression(rh, 0);
-				ho.callMovement(pHo, SPACE_SETPOWER, x);
+				int power = act.getParamExpression(rh, 0);
+				ho.callMovement(pHo, SPACE_SETPOWER, power);
 			}
 		}
 
@@ -1669,8 +1669,8 @@ namespace RuntimeXNA.Extensions
 			CObject pHo = getCurrentObject(DLL_SPACESHIP);
 			if(pHo != null)
 			{
-				int y = act.getParamExpression(rh, 0);
-				ho.callMovement(pHo, SPACE_SETSPEED, y);
+				int speed = act.getParamExpression(rh, 0);
+				ho.callMovement(pHo, SPACE_SETSPEED, speed);
 			}
 		}
 
@@ -1679,8 +1679,8 @@ namespace RuntimeXNA.Extensions
 			CObject pHo = getCurrentObject(DLL_SPACESHIP);
 			if(pHo != null)
 			{
-				int speed = act.getParamExpression(rh, 0);
-				ho.callMovement(pHo, SPACE_SETDIR, speed);
+				int dir = act.getParamExpression(rh, 0);
+				ho.callMovement(pHo, SPACE_SETDIR, dir);
 			}
 		}
 
@@ -1689,8 +1689,8 @@ namespace RuntimeXNA.Extensions
 			CObject pHo = getCurrentObject(DLL_SPACESHIP);
 			if(pHo != null)
 			{
-				int speed = act.getParamExpression(rh, 0);
-				ho.callMovement(pHo, SPACE_SETDEC, speed);
+				int dec = act.getParamExpression(rh, 0);
+				ho.callMovement(pHo, SPACE_SETDEC, dec);
 			}
 		}
 
@@ -1709,8 +1709,8 @@ namespace RuntimeXNA.Extensions
 			CObject pHo = getCurrentObject(DLL_SPACESHIP);
 			if(pHo != null)
 			{
-				int speed = act.getParamExpression(rh, 0);
-				ho.callMovement(pHo, SPACE_SETGRAVITY, speed);
+				int gravity = act.getParamExpression(rh, 0);
+				ho.callMovement(pHo, SPACE_SETGRAVITY, gravity);
 			}
 		}
 
@@ -1862,20 +1862,20 @@ namespace RuntimeXNA.Extensions
 		}
 		private void Action_DragDrop_AreaW(CActExtension act)
 		{
-			int x = act.getParamExpression(rh, 0);
+			int w = act.getParamExpression(rh, 0);
 			CObject pHo = getCurrentObject(DLL_DRAGDROP);
 			if(pHo != null)
 			{
-				ho.callMovement(pHo, SET_DragDrop_AreaW, x);
+				ho.callMovement(pHo, SET_DragDrop_AreaW, w);
 			}
 		}
 		private void Action_DragDrop_AreaH(CActExtension act)
 		{
-			int y = act.getParamExpression(rh, 0);
+			int h = act.getParamExpression(rh, 0);
 			CObject pHo = getCurrentObject(DLL_DRAGDROP);
 			if(pHo != null)
 			{
-				ho.callMovement(pHo, SET_DragDrop_AreaH, y);
+				ho.callMovement(pHo, SET_DragDrop_AreaH, h);
 			}
 		}
 
@@ -1925,20 +1925,20 @@ namespace RuntimeXNA.Extensions
 		}
 		private void Action_DragDrop_GridW(CActExtension act)
 		{
-			int x = act.getParamExpression(rh, 0);
+			int w = act.getParamExpression(rh, 0);
 			CObject pHo = getCurrentObject(DLL_DRAGDROP);
 			if(pHo != null)
 			{
-				ho.callMovement(pHo, SET_DragDrop_GridW, x);
+				ho.callMovement(pHo, SET_DragDrop_GridW, w);
 			}
 		}
 		private void Action_DragDrop_GridH(CActExtension act)
 		{
-			int y = act.getParamExpression(rh, 0);
+			int h = act.getParamExpression(rh, 0);
 			CObject pHo = getCurrentObject(DLL_DRAGDROP);
 			if(pHo != null)
 			{
-				ho.callMovement(pHo, SET_DragDrop_GridH, y);
+				ho.callMovement(pHo, SET_DragDrop_GridH, h);
 			}
 		}
 
