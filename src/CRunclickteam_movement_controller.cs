@@ -202,6 +202,7 @@ namespace RuntimeXNA.Extensions
 		private const double ToDegrees				=57.29577951308232;		
 
 		private const int OEFLAG_MOVEMENTS			=0x0010;
+		private const int MOVETYPE_EXTENSION			=14;
 
 		/// <summary>
 		/// The target shared by all actions. It is set only by the SetObject actions, and
@@ -678,7 +679,7 @@ namespace RuntimeXNA.Extensions
 				{
 					// Movement type 14 is the only type whose moveList entry is cast to
 					// CMoveDefExtension here. Any other type returns null before that cast.
-					if(pHo.roc.rcMovementType==SPACE_GETTHRUSTPOWER)
+					if(pHo.roc.rcMovementType==MOVETYPE_EXTENSION)
 					{
 						if(dllName!=null)
 						{
@@ -715,7 +716,7 @@ namespace RuntimeXNA.Extensions
 			CObject pHo=ho.getFirstObject();
 			while(pHo!=null)
 			{
-				if((pHo.hoOEFlags&OEFLAG_MOVEMENTS)!=0 && pHo.roc.rcMovementType==SPACE_GETTHRUSTPOWER)
+				if((pHo.hoOEFlags&OEFLAG_MOVEMENTS)!=0 && pHo.roc.rcMovementType==MOVETYPE_EXTENSION)
 				{
 					CObjectCommon common=pHo.hoCommon;
 					CMoveDefExtension movDef=(CMoveDefExtension)common.ocMovements.moveList[pHo.rom.rmMvtNum];
@@ -736,7 +737,7 @@ namespace RuntimeXNA.Extensions
 			CObject pHo=ho.getFirstObject();
 			while(pHo!=null)
 			{
-				if((pHo.hoOEFlags&OEFLAG_MOVEMENTS)!=0 && pHo.roc.rcMovementType==SPACE_GETTHRUSTPOWER)
+				if((pHo.hoOEFlags&OEFLAG_MOVEMENTS)!=0 && pHo.roc.rcMovementType==MOVETYPE_EXTENSION)
 				{
 					CObjectCommon common=pHo.hoCommon;
 					CMoveDefExtension movDef=(CMoveDefExtension)common.ocMovements.moveList[pHo.rom.rmMvtNum];
@@ -755,7 +756,7 @@ namespace RuntimeXNA.Extensions
 		private void Action_SetObject_Object(CActExtension act)
 		{
 			CObject pHo=act.getParamObject(rh, 0);
-			if((pHo.hoOEFlags&OEFLAG_MOVEMENTS)!=0 && pHo.roc.rcMovementType==SPACE_GETTHRUSTPOWER)
+			if((pHo.hoOEFlags&OEFLAG_MOVEMENTS)!=0 && pHo.roc.rcMovementType==MOVETYPE_EXTENSION)
 				currentObject=pHo;	
 		}
 
@@ -767,7 +768,7 @@ namespace RuntimeXNA.Extensions
 		{
 			int fixedValue=act.getParamExpression(rh, 0);
 			CObject pHo = ho.getObjectFromFixed(fixedValue);
-			if(pHo!=null && (pHo.hoOEFlags&OEFLAG_MOVEMENTS)!=0 && pHo.roc.rcMovementType==SPACE_GETTHRUSTPOWER)
+			if(pHo!=null && (pHo.hoOEFlags&OEFLAG_MOVEMENTS)!=0 && pHo.roc.rcMovementType==MOVETYPE_EXTENSION)
 				currentObject=pHo;
 		}
 
