@@ -683,8 +683,7 @@ namespace RuntimeXNA.Extensions
 					{
 						if(dllName!=null)
 						{
-							CObjectCommon common=pHo.hoCommon;
-							CMoveDefExtension movDef=(CMoveDefExtension)common.ocMovements.moveList[pHo.rom.rmMvtNum];
+							CMoveDefExtension movDef=(CMoveDefExtension)pHo.hoCommon.ocMovements.moveList[pHo.rom.rmMvtNum];
 							// A module mismatch returns null but keeps the selection. A later
 							// action for the right movement can still use the same object.
 							if(string.Compare(dllName,movDef.moduleName, System.StringComparison.OrdinalIgnoreCase)==0)
@@ -718,8 +717,7 @@ namespace RuntimeXNA.Extensions
 			{
 				if((pHo.hoOEFlags&OEFLAG_MOVEMENTS)!=0 && pHo.roc.rcMovementType==MOVETYPE_EXTENSION)
 				{
-					CObjectCommon common=pHo.hoCommon;
-					CMoveDefExtension movDef=(CMoveDefExtension)common.ocMovements.moveList[pHo.rom.rmMvtNum];
+					CMoveDefExtension movDef=(CMoveDefExtension)pHo.hoCommon.ocMovements.moveList[pHo.rom.rmMvtNum];
 					if(string.Compare(dllName,movDef.moduleName, System.StringComparison.OrdinalIgnoreCase)==0)
 						++counter;
 				}
@@ -739,8 +737,7 @@ namespace RuntimeXNA.Extensions
 			{
 				if((pHo.hoOEFlags&OEFLAG_MOVEMENTS)!=0 && pHo.roc.rcMovementType==MOVETYPE_EXTENSION)
 				{
-					CObjectCommon common=pHo.hoCommon;
-					CMoveDefExtension movDef=(CMoveDefExtension)common.ocMovements.moveList[pHo.rom.rmMvtNum];
+					CMoveDefExtension movDef=(CMoveDefExtension)pHo.hoCommon.ocMovements.moveList[pHo.rom.rmMvtNum];
 					if(string.Compare(dllName,movDef.moduleName, System.StringComparison.OrdinalIgnoreCase)==0)
 						return pHo;
 				}
@@ -3103,8 +3100,7 @@ namespace RuntimeXNA.Extensions
 		private int Expression_Angle2Dir()
 		{
 			int angle=ho.getExpParam().getInt();
-			int dir=(int)(System.Math.Floor((angle+5.625)/11.25)%32);
-			return dir;
+			return (int)(System.Math.Floor((angle+5.625)/11.25)%32);
 		}
 
 		/// <summary>
@@ -3114,8 +3110,7 @@ namespace RuntimeXNA.Extensions
 		private double Expression_Dir2Angle()
 		{
 			int dir=ho.getExpParam().getInt();
-			double angle=(dir%32)*11.25;
-			return angle;
+			return (dir%32)*11.25;
 		}
 
 		private int Expression_DragDrop_AreaX()
